@@ -1,0 +1,124 @@
+using System.Text.Json;
+using Syteto.AgentController.Business.Services.Clients.Interfaces;
+using Syteto.Common.DTO.Agent;
+using Syteto.Common.DTO.Wrapper;
+using Syteto.API.EdgeController.V1;
+using Syteto.AgentController.Business.Services.TokenService.Interfaces;
+using Grpc.Core;
+using Microsoft.Extensions.Logging;
+
+namespace Syteto.AgentController.Business.Services.Clients;
+
+/// <summary>
+/// Wraps the two gRPC clients so each call carries a bearer token fetched fresh from the token
+/// service.
+/// </summary>
+public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
+{
+    private readonly ILogger<EdgeCommanderClientWrapper> _logger;
+    private readonly ITokenService _tokenService;
+    private readonly EdgeCommander.EdgeCommanderClient _client;
+    private readonly AgentControllerCommander.AgentControllerCommanderClient _agentControllerEdgeClient;
+
+    public EdgeCommanderClientWrapper(
+        EdgeCommander.EdgeCommanderClient client,
+        AgentControllerCommander.AgentControllerCommanderClient agentControllerEdgeClient,
+        ILogger<EdgeCommanderClientWrapper> logger,
+        ITokenService tokenService)
+    {
+        _logger = logger;
+        _tokenService = tokenService;
+        _client = client;
+        _agentControllerEdgeClient = agentControllerEdgeClient;
+    }
+
+    /// <summary>
+    /// Defined once as a static delegate so logging does not build the message template on every
+    /// failure.
+    /// </summary>
+    private static readonly Action<ILogger, Exception?> LOGErrorWhileRegisteringAgentController = LoggerMessage.Define(LogLevel.Error, new EventId(1, "ErrorWhileRegisteringAgentController"), "Error while registering agent controller");
+
+
+    /// <summary>
+    /// Any exception, including gRPC and serialization failures, is logged and turned into a 500
+    /// result with a null Result, so callers must check StatusCode rather than catch.
+    /// </summary>
+    public async Task<ApiResultWrapperDTO<AgentControllerRegisterDTO>> Register(AgentControllerRegisterDTO registerDto)
+    {
+        try
+        {
+            // The whole DTO, not just its Assessment, is serialized to JSON and sent as the
+            // assessment string.
+            var request = new AgentControllerRegistrationRequest()
+            {
+                Assessment = JsonSerializer.Serialize(registerDto)
+            };
+
+            var authenticationHeaders = await GetAuthenticationHeaders();
+            var response = await _client.RegisterAgentControllerAsync(request, authenticationHeaders);
+
+            // Only the external id from the response is kept; the returned DTO carries no
+            // assessment.
+            var assessmentExternalIdDTO = new AgentControllerRegisterDTO
+            {
+                ExternalId = response.ExternalId,
+            };
+
+            var result = new ApiResultWrapperDTO<AgentControllerRegisterDTO>
+            {
+                Result = assessmentExternalIdDTO,
+                StatusCode = System.Net.HttpStatusCode.OK
+            };
+
+            return result;
+        }
+        catch (Exception ex)
+        {
+            LOGErrorWhileRegisteringAgentController(_logger, ex);
+
+            var result = new ApiResultWrapperDTO<AgentControllerRegisterDTO>
+            {
+                StatusCode = System.Net.HttpStatusCode.InternalServerError,
+                Result = null
+            };
+
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// Unlike Register, failures here are not caught and propagate to the caller.
+    /// </summary>
+    public async Task<System.Security.Cryptography.X509Certificates.X509Certificate2> GetCertificate(string id, string csr)
+    {
+        var request = new AgentControllerCSRRequest()
+        {
+            AgentControllerId = id,
+            Csr = csr
+        };
+
+        var authenticationHeaders = await GetAuthenticationHeaders();
+
+        var certResponse = await _agentControllerEdgeClient.GetKerberosAttestationCertificateAsync(request, authenticationHeaders);
+
+        // The response's PublicKey field is expected to hold a PEM certificate; CreateFromPem
+        // throws if it does not.
+        var cert = System.Security.Cryptography.X509Certificates.X509Certificate2.CreateFromPem(certResponse.PublicKey);
+
+        return cert;
+    }
+
+    /// <summary>
+    /// Called once per request so each call uses whatever token the service currently returns.
+    /// </summary>
+    private async Task<Metadata> GetAuthenticationHeaders()
+    {
+        var token = await _tokenService.GetAccessToken();
+        var headers = new Metadata
+        {
+            { "Authorization", $"Bearer {token.Token}" }
+        };
+
+        return headers;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Text.Json.Serialization;
+
+namespace Syteto.Common.DTO.GeoLocation;
+
+public class LocationsDTO
+{
+    /// <summary>
+    /// Initialized to null despite the null! marker.
+    /// </summary>
+    [JsonPropertyName("locations")] public IEnumerable<CountryDTO>? Locations { get; set; } = null!;
+}

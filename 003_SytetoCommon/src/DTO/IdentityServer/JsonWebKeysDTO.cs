@@ -1,0 +1,10 @@
+using System.Text.Json.Serialization;
+#nullable disable
+
+namespace Syteto.Common.DTO.IdentityServer;
+
+public class JsonWebKeysDTO
+{
+    [JsonPropertyName("keys")]
+    public JsonWebKeyDTO[] Keys { get; set; }
+}

@@ -1,0 +1,8 @@
+#nullable disable
+
+namespace Syteto.Common.DTO.IdentityServer;
+
+public class LogoutInputDTO
+{
+    public string LogoutId { get; set; }
+}

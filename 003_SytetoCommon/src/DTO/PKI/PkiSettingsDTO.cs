@@ -1,0 +1,6 @@
+namespace Syteto.Common.DTO.PKI;
+
+public class PkiSettingsDTO
+{
+    public int LeafCertificateLifetime { get; set; }
+}

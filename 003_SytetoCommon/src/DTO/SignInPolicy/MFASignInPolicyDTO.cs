@@ -1,0 +1,6 @@
+namespace Syteto.Common.DTO.SignInPolicy;
+
+public class MFASignInPolicyDTO
+{
+    public bool MFARequired { get; set; }
+}

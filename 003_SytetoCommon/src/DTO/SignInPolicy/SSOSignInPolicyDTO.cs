@@ -1,0 +1,6 @@
+namespace Syteto.Common.DTO.SignInPolicy;
+
+public class SSOSignInPolicyDTO
+{
+    public bool SSORequired { get; set; }
+}

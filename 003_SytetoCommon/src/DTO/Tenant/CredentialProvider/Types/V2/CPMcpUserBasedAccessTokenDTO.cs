@@ -1,0 +1,25 @@
+using Syteto.Common.Validation;
+using Swashbuckle.AspNetCore.Annotations;
+using System.ComponentModel.DataAnnotations;
+using Http = Syteto.Common.DTO.Constants;
+
+namespace Syteto.Common.DTO.Tenant.CredentialProvider.Types.V2
+{
+    public class CPMcpUserBasedAccessTokenDTO: CPTypeOAuth2AuthorizationCodeUIV2DTO
+    {
+        public CPMcpUserBasedAccessTokenDTO()
+        {
+            Type = "mcp-user-based-access-token";
+        }
+
+        [Required]
+        public string McpServerUrl { get; set; }
+
+        /// <summary>
+        /// Optional and not pattern checked, unlike McpServerUrl's siblings in the EMA type.
+        /// </summary>
+        public string OAuthUrl { get; set; }
+
+        public string Resource { get; set; }
+    }
+}
