@@ -25,6 +25,6 @@ public class DiagnosticController : ControllerBase
     [HttpPost]
     public IActionResult ReportTlsStatus()
     {
-        return null;
+        return Ok(new { tlsProvider = _stateService.TlsProvider.ToString() });
     }
 }

@@ -25,7 +25,6 @@ namespace Syteto {
     private static readonly pb::MessageParser<EventRequests> _parser = new pb::MessageParser<EventRequests>(() => new EventRequests());
     private pb::UnknownFieldSet _unknownFields;
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public const int EventsFieldNumber = 1;
@@ -41,7 +40,7 @@ namespace Syteto {
     public static pbr::MessageDescriptor Descriptor {
       // The index must match this message's position in the file descriptor; it is tied to
       // declaration order in the schema, not to the class name.
-      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[13]; }
+      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[0]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -246,7 +245,7 @@ namespace Syteto {
     public static pbr::MessageDescriptor Descriptor {
       // Descriptor index 14 sits next to 13 for EventRequests; reordering the schema's messages
       // would make these indexes point at the wrong types.
-      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[14]; }
+      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[1]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -389,7 +388,6 @@ namespace Syteto {
     private static readonly pb::MessageParser<AgentControllerRegistrationRequest> _parser = new pb::MessageParser<AgentControllerRegistrationRequest>(() => new AgentControllerRegistrationRequest());
     private pb::UnknownFieldSet _unknownFields;
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public const int AssessmentFieldNumber = 1;
@@ -404,7 +402,7 @@ namespace Syteto {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
       // Index 15 must match this message's place in the schema's declaration order.
-      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[15]; }
+      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[2]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -578,7 +576,6 @@ namespace Syteto {
     private static readonly pb::MessageParser<AgentControllerRegistrationResponse> _parser = new pb::MessageParser<AgentControllerRegistrationResponse>(() => new AgentControllerRegistrationResponse());
     private pb::UnknownFieldSet _unknownFields;
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public const int ExternalIdFieldNumber = 1;
@@ -593,7 +590,7 @@ namespace Syteto {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
       // Index 16 must track this message's position in the schema.
-      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[16]; }
+      get { return global::Syteto.SytetoReflection.Descriptor.MessageTypes[3]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

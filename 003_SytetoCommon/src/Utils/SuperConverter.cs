@@ -15,4 +15,6 @@ public class SuperConverter<TModel> : ValueConverter<TModel, string>
 
     private static readonly Func<string, TModel> _convertFromProvider =
         providerValue => JsonSerializer.Deserialize<TModel>(providerValue);
+
+    public SuperConverter() : base(model => _convertToProvider(model), provider => _convertFromProvider(provider)) { }
 }

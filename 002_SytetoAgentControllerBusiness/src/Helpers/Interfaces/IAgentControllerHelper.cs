@@ -12,6 +12,11 @@ public interface IAgentControllerHelper
     string GetAgentControllerId();
     string GetDeviceCode();
 
+    /// <summary>
+    /// Keeps the id the cloud gave at registration; GetAgentControllerId returns it from then on.
+    /// </summary>
+    void StoreAgentControllerId(string agentControllerId);
+
     void SetKerberosAttestationKeyPair(KerberosAttestationKeyPair keyPair);
     KerberosAttestationKeyPair GetKerberosAttestationKeyPair();
     void SetManagedTlsKeyPair(ManagedTlsKeyPair keyPair);

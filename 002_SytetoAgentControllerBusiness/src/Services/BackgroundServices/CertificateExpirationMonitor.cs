@@ -91,7 +91,7 @@ namespace Syteto.AgentController.Business.Services.BackgroundServices
                     // If we don't have one, no action required
                     // Otherwise, if its remaining lifespan is less than 20% of the total lifetime
                     // request a new one
-                    var keyPair = _agentControllerHelper.GetKeyPair();
+                    var keyPair = _agentControllerHelper.GetKerberosAttestationKeyPair();
 
                     // A missing certificate is not an error; the next check retries after another
                     // full interval.

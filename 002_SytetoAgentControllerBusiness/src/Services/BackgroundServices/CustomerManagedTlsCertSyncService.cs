@@ -14,23 +14,23 @@ public class CustomerManagedTlsCertSyncService : BackgroundService
 {
     private static readonly Action<ILogger, Exception?> LogCustomerManagedTlsIsDisabled =
         LoggerMessage.Define(LogLevel.Information,
-                             EventIdGenerator.Generate<TlsSyncUpService>(TlsSyncUpService.TlsEnabled),
+                             EventIdGenerator.Generate(LogEvents.Business.TlsSyncUpService.TlsEnabled),
                              "Customer-managed TLS is disabled. Not syncing customer-managed TLS certificate.");
     private static readonly Action<ILogger, Exception?> LogSyncJobIsActive =
         LoggerMessage.Define(LogLevel.Information,
-                             EventIdGenerator.Generate<TlsSyncUpService>(TlsSyncUpService.JobActive),
+                             EventIdGenerator.Generate(LogEvents.Business.TlsSyncUpService.JobActive),
                              "Customer-managed TLS certificate sync service is active.");
     private static readonly Action<ILogger, Exception?> LogSyncJobIsStopping =
         LoggerMessage.Define(LogLevel.Information,
-                             EventIdGenerator.Generate<TlsSyncUpService>(TlsSyncUpService.ProcessIsStopping),
+                             EventIdGenerator.Generate(LogEvents.Business.TlsSyncUpService.ProcessIsStopping),
                              "Customer-managed TLS certificate sync service is stopping.");
     private static readonly Action<ILogger, Exception?> LogGeneralFailure =
         LoggerMessage.Define(LogLevel.Error,
-                             EventIdGenerator.Generate<TlsSyncUpService>(TlsSyncUpService.GeneralFailure),
+                             EventIdGenerator.Generate(LogEvents.Business.TlsSyncUpService.GeneralFailure),
                              "Customer-managed TLS certificate sync failed due to an exception.");
     private static readonly Action<ILogger, Exception?> LogSyncFailure =
         LoggerMessage.Define(LogLevel.Information,
-                             EventIdGenerator.Generate<TlsSyncUpService>(TlsSyncUpService.SyncFailure),
+                             EventIdGenerator.Generate(LogEvents.Business.TlsSyncUpService.SyncFailure),
                              "Customer-managed TLS certificate sync failed.");
     
     private readonly IAgentControllerService _agentControllerService;

@@ -109,6 +109,40 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
     }
 
     /// <summary>
+    /// The certificate for the CSR's hostname, with its chain, from the PEM the cloud returns.
+    /// </summary>
+    public async Task<System.Security.Cryptography.X509Certificates.X509Certificate2Collection> GetAgentControllerTlsCertificate(string id, string csr)
+    {
+        var request = new AgentControllerTlsCertificateCsrRequest()
+        {
+            AgentControllerId = id,
+            Csr = csr
+        };
+
+        var response = await _agentControllerEdgeClient.GetAgentControllerTlsCertificateAsync(request, await GetAuthenticationHeaders());
+
+        var chain = new System.Security.Cryptography.X509Certificates.X509Certificate2Collection();
+        chain.ImportFromPem(response.TlsCertificate);
+        return chain;
+    }
+
+    /// <summary>
+    /// True when the cloud answers that it persisted the certificate.
+    /// </summary>
+    public async Task<bool> PostTlsCertificate(string id, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+    {
+        var request = new PostTlsCertificateRequest()
+        {
+            AgentControllerId = id,
+            TlsCertificate = certificate.ExportCertificatePem(),
+            Metadata = new PostTlsCertificateRequest.Types.HostMetadata { HostName = Environment.MachineName }
+        };
+
+        var response = await _agentControllerEdgeClient.PostTlsCertificateAsync(request, await GetAuthenticationHeaders());
+        return response.Persisted;
+    }
+
+    /// <summary>
     /// Called once per request so each call uses whatever token the service currently returns.
     /// </summary>
     private async Task<Metadata> GetAuthenticationHeaders()

@@ -15,4 +15,8 @@ public interface IEdgeCommanderClientWrapper
     /// The csr is sent as a string alongside the agent controller id.
     /// </summary>
     Task<X509Certificate2> GetCertificate(string id, string csr);
+
+    Task<X509Certificate2Collection> GetAgentControllerTlsCertificate(string id, string csr);
+
+    Task<bool> PostTlsCertificate(string id, X509Certificate2 certificate);
 }

@@ -71,7 +71,7 @@ public class TrustProviderDTO : AccessEntityDTO, IValidatableObject
     /// is not matched by RegularExpression, so an unset URL passes.
     /// </summary>
     [SwaggerSchema("Metadata URL of the remote SSO Identity Provider")]
-    [NotInternalSubnet(allowHttp: true)]
+    [NotInternalSubnet(isURL: true)]
     [RegularExpression(@"https://.*", MatchTimeoutInMilliseconds = 100)]
     public string MetadataUrl { get; set; }
     

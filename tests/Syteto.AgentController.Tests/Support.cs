@@ -1,0 +1,101 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Syteto.Stubs.Cloud;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Syteto.AgentController.Tests;
+
+public static class Support
+{
+    public static int FreePort()
+    {
+        using var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        return ((IPEndPoint)listener.LocalEndpoint).Port;
+    }
+
+    /// <summary>
+    /// Polls until the condition holds, or fails after the timeout.
+    /// </summary>
+    public static async Task<T> WaitFor<T>(Func<Task<T>> probe, Func<T, bool> condition, int timeoutSeconds = 20)
+    {
+        var deadline = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+        while (true)
+        {
+            var value = await probe();
+            if (condition(value) || DateTime.UtcNow > deadline)
+            {
+                return value;
+            }
+
+            await Task.Delay(200);
+        }
+    }
+
+    public static async Task<(HttpStatusCode Code, JsonElement Body)> GetHealth(HttpClient client)
+    {
+        var response = await client.GetAsync("/health");
+        return (response.StatusCode, JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement);
+    }
+}
+
+/// <summary>
+/// The cloud stand-in on free loopback ports, in this process.
+/// </summary>
+public sealed class CloudStandInHost : IAsyncDisposable
+{
+    public string GrpcUrl { get; } = $"http://127.0.0.1:{Support.FreePort()}";
+    public string ApiUrl { get; } = $"http://127.0.0.1:{Support.FreePort()}";
+    public WebApplication App { get; }
+    public Registry Registry => (Registry)App.Services.GetService(typeof(Registry));
+
+    public CloudStandInHost(string deviceCode = null, string agentControllerId = null, string certificateLifetime = "01:00:00")
+    {
+        App = CloudStandIn.Build([$"--StandIn:GrpcUrl={GrpcUrl}", $"--StandIn:ApiUrl={ApiUrl}", $"--StandIn:DeviceCode={deviceCode}",
+            $"--StandIn:AgentControllerId={agentControllerId}", $"--StandIn:CertificateLifetime={certificateLifetime}"]);
+        App.StartAsync().GetAwaiter().GetResult();
+    }
+
+    public async ValueTask DisposeAsync() => await App.DisposeAsync();
+}
+
+/// <summary>
+/// The agent controller through its own Program, with the given settings; every other setting
+/// is cleared, and cloud addresses that are not given point at closed loopback ports.
+/// </summary>
+public sealed class AgentControllerHost : WebApplicationFactory<Program>
+{
+    private static readonly string[] Settings =
+    [
+        "SYTETO_TENANT_ID", "SYTETO_AGENT_CONTROLLER_ID", "SYTETO_DEVICE_CODE", "SYTETO_STACK_DOMAIN",
+        "SYTETO_KERBEROS_ATTESTATION_ENABLED", "SYTETO_MANAGED_TLS_HOSTNAME", "SYTETO_METRICS_ENABLED", "SYTETO_LOG_LEVEL",
+        "TLS_PEM_PATH", "TLS_KEY_PATH", "SYTETO_HTTP_PORT", "SYTETO_HTTPS_PORT", "SYTETO_EDGE_CONTROLLER_URL", "SYTETO_API_URL",
+        "SYTETO_AWS_METADATA_URL", "SYTETO_K8S_TOKEN_PATH", "SYTETO_MANAGED_TLS_REFRESH_TESTING_ENABLED"
+    ];
+
+    public int HttpsPort { get; } = Support.FreePort();
+
+    public AgentControllerHost(Dictionary<string, string> settings, CloudStandInHost cloud = null)
+    {
+        foreach (var key in Settings)
+        {
+            Environment.SetEnvironmentVariable(key, null);
+        }
+
+        var closed = $"http://127.0.0.1:{Support.FreePort()}";
+        Environment.SetEnvironmentVariable("SYTETO_TENANT_ID", "tenant1");
+        Environment.SetEnvironmentVariable("SYTETO_HTTP_PORT", Support.FreePort().ToString());
+        Environment.SetEnvironmentVariable("SYTETO_HTTPS_PORT", HttpsPort.ToString());
+        Environment.SetEnvironmentVariable("SYTETO_EDGE_CONTROLLER_URL", cloud?.GrpcUrl ?? closed);
+        Environment.SetEnvironmentVariable("SYTETO_API_URL", cloud?.ApiUrl ?? closed);
+        Environment.SetEnvironmentVariable("SYTETO_AWS_METADATA_URL", closed);
+        foreach (var (key, value) in settings)
+        {
+            Environment.SetEnvironmentVariable(key, value);
+        }
+    }
+}
