@@ -3,6 +3,8 @@ using Syteto.AgentController.Business.Helpers;
 using Syteto.AgentController.Business.Helpers.Interfaces;
 using Syteto.AgentController.Business.Models;
 using Syteto.AgentController.Business.Services.APIs.Interfaces;
+using Grpc.Core;
+using Syteto.AgentController.Business.Services.BackgroundServices.Interfaces;
 using Syteto.AgentController.Business.Services.Interfaces;
 
 namespace Syteto.AgentController.Tests;
@@ -40,6 +42,7 @@ public class FakeAgentControllerService : IAgentControllerService
     public Queue<bool> PostResults { get; set; } = new();
     public List<X509Certificate2> Posted { get; } = [];
     public int ObtainCalls { get; private set; }
+    public int ObtainManagedTlsCalls { get; private set; }
 
     public Task<bool> ObtainCertificate()
     {
@@ -47,12 +50,24 @@ public class FakeAgentControllerService : IAgentControllerService
         return Task.FromResult(ObtainResults.Dequeue());
     }
 
-    public Task<Result<ManagedTlsKeyPair>> ObtainManagedTlsCertificate() =>
-        Task.FromResult(Result<ManagedTlsKeyPair>.Failure("refused"));
+    public Task<Result<ManagedTlsKeyPair>> ObtainManagedTlsCertificate()
+    {
+        ObtainManagedTlsCalls++;
+        return Task.FromResult(Result<ManagedTlsKeyPair>.Failure("refused"));
+    }
 
     public Task<bool> PostTlsCertificate(X509Certificate2 certificate)
     {
         Posted.Add(certificate);
         return Task.FromResult(PostResults.Count > 0 && PostResults.Dequeue());
     }
+}
+
+public class FakeChannel(bool down) : IGrpcChannelWrapper
+{
+    public ConnectivityState State => down ? ConnectivityState.TransientFailure : ConnectivityState.Ready;
+    public Task WaitForStateChangedAsync(ConnectivityState lastObservedState, CancellationToken cancellationToken) => Task.CompletedTask;
+    public Task ConnectAsync(CancellationToken cancellationToken) => Task.CompletedTask;
+    public bool IsChannelDown() => down;
+    public CallInvoker CreateCallInvoker() => null;
 }

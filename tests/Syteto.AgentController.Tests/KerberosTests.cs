@@ -116,15 +116,6 @@ public class KerberosTests
         await Task.Delay(350);
         await monitor.StopAsync(CancellationToken.None);
     }
-
-    private class FakeChannel(bool down) : IGrpcChannelWrapper
-    {
-        public ConnectivityState State => down ? ConnectivityState.TransientFailure : ConnectivityState.Ready;
-        public Task WaitForStateChangedAsync(ConnectivityState lastObservedState, CancellationToken cancellationToken) => Task.CompletedTask;
-        public Task ConnectAsync(CancellationToken cancellationToken) => Task.CompletedTask;
-        public bool IsChannelDown() => down;
-        public CallInvoker CreateCallInvoker() => null;
-    }
 }
 
 public static class Certificates

@@ -48,13 +48,16 @@ public static class Support
 /// </summary>
 public sealed class CloudStandInHost : IAsyncDisposable
 {
-    public string GrpcUrl { get; } = $"http://127.0.0.1:{Support.FreePort()}";
-    public string ApiUrl { get; } = $"http://127.0.0.1:{Support.FreePort()}";
+    public string GrpcUrl { get; }
+    public string ApiUrl { get; }
     public WebApplication App { get; }
     public Registry Registry => (Registry)App.Services.GetService(typeof(Registry));
 
-    public CloudStandInHost(string deviceCode = null, string agentControllerId = null, string certificateLifetime = "01:00:00")
+    public CloudStandInHost(string deviceCode = null, string agentControllerId = null, string certificateLifetime = "01:00:00",
+        string grpcUrl = null)
     {
+        GrpcUrl = grpcUrl ?? $"http://127.0.0.1:{Support.FreePort()}";
+        ApiUrl = $"http://127.0.0.1:{Support.FreePort()}";
         App = CloudStandIn.Build([$"--StandIn:GrpcUrl={GrpcUrl}", $"--StandIn:ApiUrl={ApiUrl}", $"--StandIn:DeviceCode={deviceCode}",
             $"--StandIn:AgentControllerId={agentControllerId}", $"--StandIn:CertificateLifetime={certificateLifetime}"]);
         App.StartAsync().GetAwaiter().GetResult();

@@ -27,7 +27,7 @@ public static class ConfigService
         get
         {
             var path = Environment.GetEnvironmentVariable("TLS_PEM_PATH");
-            return string.IsNullOrEmpty(path) || !File.Exists(path) ? null : X509Certificate2.CreateFromPemFile(path);
+            return string.IsNullOrEmpty(path) || !File.Exists(path) ? null : X509Certificate2.CreateFromPem(File.ReadAllText(path));
         }
     }
 
