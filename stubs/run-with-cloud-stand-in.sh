@@ -2,7 +2,8 @@
 # Starts the cloud stand-in and the agent controller pointed at it; Ctrl-C stops both.
 # The agent controller's settings are passed through from the environment. The stand-in takes
 # STANDIN_DEVICE_CODE, STANDIN_AGENT_CONTROLLER_ID and STANDIN_CERTIFICATE_LIFETIME (default: the
-# agent's SYTETO_DEVICE_CODE / SYTETO_AGENT_CONTROLLER_ID, one hour).
+# agent's SYTETO_DEVICE_CODE / SYTETO_AGENT_CONTROLLER_ID, one hour). STANDIN_AWS_METADATA=true also
+# starts the AWS instance metadata stand-in, at SYTETO_AWS_METADATA_URL.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
@@ -20,6 +21,10 @@ dotnet stubs/CloudStandIn/bin/Debug/net10.0/CloudStandIn.dll \
   --StandIn:CertificateLifetime="${STANDIN_CERTIFICATE_LIFETIME:-01:00:00}" \
   --StandIn:CaFile="${STANDIN_CA_FILE:-/tmp/syteto-stand-in-ca.pem}" &
 STANDIN=$!
+if [ "${STANDIN_AWS_METADATA:-}" = true ]; then
+  dotnet stubs/AwsMetadataStandIn/bin/Debug/net10.0/AwsMetadataStandIn.dll --StandIn:Url=$SYTETO_AWS_METADATA_URL &
+  STANDIN="$STANDIN $!"
+fi
 trap 'kill $STANDIN 2>/dev/null; wait $STANDIN 2>/dev/null' EXIT INT TERM
 sleep 2
 dotnet 001_SytetoAgentControllerControllers/bin/Debug/net10.0/Syteto.AgentController.dll

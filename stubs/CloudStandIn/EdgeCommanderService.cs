@@ -23,6 +23,7 @@ public class EdgeCommanderService : Syteto.EdgeCommander.EdgeCommanderBase
             throw new RpcException(new Status(StatusCode.Unauthenticated, "Missing or invalid bearer token"));
         }
 
+        _registry.ReceivedAssessments.Enqueue(request.Assessment);
         var id = JsonNode.Parse(request.Assessment)?["assessment"]?["agentController"]?["id"]?.GetValue<string>();
         if (!_registry.TryRegisterAgentController(id, out var externalId))
         {

@@ -14,6 +14,7 @@ public class Registry
     private readonly ConcurrentDictionary<string, bool> _registeredIds = new();
 
     public ConcurrentDictionary<string, string> PostedCertificates { get; } = new();
+    public ConcurrentQueue<string> ReceivedAssessments { get; } = new();
 
     public Registry(string deviceCode, string agentControllerId)
     {

@@ -67,6 +67,24 @@ public sealed class CloudStandInHost : IAsyncDisposable
 }
 
 /// <summary>
+/// The AWS instance metadata stand-in on a free loopback port, in this process.
+/// </summary>
+public sealed class AwsMetadataHost : IAsyncDisposable
+{
+    public string Url { get; } = $"http://127.0.0.1:{Support.FreePort()}";
+    public WebApplication App { get; }
+    public Syteto.Stubs.Aws.Instance Instance => (Syteto.Stubs.Aws.Instance)App.Services.GetService(typeof(Syteto.Stubs.Aws.Instance));
+
+    public AwsMetadataHost()
+    {
+        App = Syteto.Stubs.Aws.AwsMetadataStandIn.Build([$"--StandIn:Url={Url}", "--StandIn:Region=eu-west-1"]);
+        App.StartAsync().GetAwaiter().GetResult();
+    }
+
+    public async ValueTask DisposeAsync() => await App.DisposeAsync();
+}
+
+/// <summary>
 /// The agent controller through its own Program, with the given settings; every other setting
 /// is cleared, and cloud addresses that are not given point at closed loopback ports.
 /// </summary>

@@ -51,7 +51,6 @@ public class AWSClient : IAWSClient
         string sessionToken, DateTime now)
     {
         var amzDate = now.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture);
-        var date = amzDate[..8];
         var headers = new SortedDictionary<string, string>(StringComparer.Ordinal)
         {
             ["content-type"] = "application/x-www-form-urlencoded; charset=utf-8",
@@ -63,24 +62,13 @@ public class AWSClient : IAWSClient
             headers["x-amz-security-token"] = sessionToken;
         }
 
-        var signedHeaders = string.Join(";", headers.Keys);
-        var canonicalRequest = $"POST\n/\n\n{string.Concat(headers.Select(h => $"{h.Key}:{h.Value}\n"))}\n{signedHeaders}\n{Hex(SHA256.HashData(Encoding.UTF8.GetBytes(StsBody)))}";
-        var scope = $"{date}/{region}/sts/aws4_request";
-        var stringToSign = $"AWS4-HMAC-SHA256\n{amzDate}\n{scope}\n{Hex(SHA256.HashData(Encoding.UTF8.GetBytes(canonicalRequest)))}";
-
-        var key = Encoding.UTF8.GetBytes("AWS4" + secretAccessKey);
-        foreach (var part in new[] { date, region, "sts", "aws4_request" })
-        {
-            key = HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(part));
-        }
-
-        var signature = Hex(HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(stringToSign)));
+        var authorization = SignV4("POST", region, "sts", headers, StsBody, accessKeyId, secretAccessKey);
         var result = new Dictionary<string, string>
         {
             ["Content-Type"] = headers["content-type"],
             ["Host"] = headers["host"],
             ["X-Amz-Date"] = amzDate,
-            ["Authorization"] = $"AWS4-HMAC-SHA256 Credential={accessKeyId}/{scope}, SignedHeaders={signedHeaders}, Signature={signature}"
+            ["Authorization"] = authorization
         };
         if (headers.TryGetValue("x-amz-security-token", out var token))
         {
@@ -88,6 +76,30 @@ public class AWSClient : IAWSClient
         }
 
         return result;
+    }
+
+    /// <summary>
+    /// The SigV4 Authorization header of a request to the path "/" without a query. The headers are
+    /// the lower-case names and trimmed values to sign; they include host and x-amz-date.
+    /// </summary>
+    public static string SignV4(string method, string region, string service, SortedDictionary<string, string> headers,
+        string body, string accessKeyId, string secretAccessKey)
+    {
+        var amzDate = headers["x-amz-date"];
+        var date = amzDate[..8];
+        var signedHeaders = string.Join(";", headers.Keys);
+        var canonicalRequest = $"{method}\n/\n\n{string.Concat(headers.Select(h => $"{h.Key}:{h.Value}\n"))}\n{signedHeaders}\n{Hex(SHA256.HashData(Encoding.UTF8.GetBytes(body)))}";
+        var scope = $"{date}/{region}/{service}/aws4_request";
+        var stringToSign = $"AWS4-HMAC-SHA256\n{amzDate}\n{scope}\n{Hex(SHA256.HashData(Encoding.UTF8.GetBytes(canonicalRequest)))}";
+
+        var key = Encoding.UTF8.GetBytes("AWS4" + secretAccessKey);
+        foreach (var part in new[] { date, region, service, "aws4_request" })
+        {
+            key = HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(part));
+        }
+
+        var signature = Hex(HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(stringToSign)));
+        return $"AWS4-HMAC-SHA256 Credential={accessKeyId}/{scope}, SignedHeaders={signedHeaders}, Signature={signature}";
     }
 
     private static string Hex(byte[] bytes) => Convert.ToHexStringLower(bytes);
