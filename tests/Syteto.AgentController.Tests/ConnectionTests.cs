@@ -1,6 +1,4 @@
 using Grpc.Core;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Microsoft.Extensions.Logging.Abstractions;
 using Syteto.AgentController.Business;
 using Syteto.AgentController.Business.Services.BackgroundServices;
@@ -43,14 +41,10 @@ public class ConnectionTests
         var stateService = new StateService(new FakeEnvironment());
         stateService.SetState(registered ? new RegisteredState() : new UnregisteredState());
         AgentControllerHealthReporter.InitService(stateService, new FakeEnvironment(), new FakeChannel(channelDown));
-        var context = new DefaultHttpContext();
-        context.Response.Body = new MemoryStream();
 
-        await AgentControllerHealthReporter.WriteResponse(context, new HealthReport(new Dictionary<string, HealthReportEntry>(), TimeSpan.Zero));
+        var (code, body) = await Support.WriteHealth();
 
-        context.Response.Body.Position = 0;
-        var body = System.Text.Json.JsonDocument.Parse(context.Response.Body).RootElement;
-        Assert.Equal(expectedCode, context.Response.StatusCode);
+        Assert.Equal(expectedCode, code);
         Assert.Equal(expectedStatus, body.GetProperty("status").GetString());
         Assert.False(body.TryGetProperty("readyToAttest", out _));
     }

@@ -3,16 +3,11 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Grpc.Core;
 using Grpc.Net.Client;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Microsoft.Extensions.Logging.Abstractions;
 using Syteto.AgentController.Business;
 using Syteto.AgentController.Business.Models;
 using Syteto.AgentController.Business.Services.BackgroundServices;
-using Syteto.AgentController.Business.Services.BackgroundServices.Interfaces;
-using Syteto.AgentController.Business.Services.Clients;
 using Syteto.AgentController.Business.Services.StateService;
-using Syteto.AgentController.Business.Services.TokenService;
 using Syteto.AgentController.Business.States;
 using Syteto.API.EdgeController.V1;
 
@@ -47,15 +42,10 @@ public class KerberosTests
         var stateService = new StateService(new FakeEnvironment());
         stateService.SetState(ready ? new ReadyToAttestState() : registered ? new RegisteredState() : new UnregisteredState());
         AgentControllerHealthReporter.InitService(stateService, new FakeEnvironment { KerberosEnabled = true }, new FakeChannel(channelDown));
-        var context = new DefaultHttpContext();
-        context.Response.Body = new MemoryStream();
 
-        await AgentControllerHealthReporter.WriteResponse(context,
-            new HealthReport(new Dictionary<string, HealthReportEntry>(), TimeSpan.Zero));
+        var (code, body) = await Support.WriteHealth();
 
-        context.Response.Body.Position = 0;
-        var body = System.Text.Json.JsonDocument.Parse(context.Response.Body).RootElement;
-        Assert.Equal(expectedCode, context.Response.StatusCode);
+        Assert.Equal(expectedCode, code);
         Assert.Equal(expectedStatus, body.GetProperty("status").GetString());
         Assert.Equal(expectedReady, body.GetProperty("readyToAttest").GetString());
         Assert.Equal(expectedStatus, AgentControllerHealthReporter.GetHealthStateName());
@@ -66,11 +56,7 @@ public class KerberosTests
     {
         await using var cloud = new CloudStandInHost(agentControllerId: "ac-1");
         using var channel = GrpcChannel.ForAddress(cloud.GrpcUrl);
-        var commander = new AgentControllerCommander.AgentControllerCommanderClient(channel);
-        var mapper = new AutoMapper.MapperConfiguration(c => c.AddProfile<Business.Config.AutoMapperProfile>()).CreateMapper();
-        var tokens = new TokenService(new Business.Services.APIs.AgentService(commander, mapper));
-        var wrapper = new EdgeCommanderClientWrapper(new Syteto.EdgeCommander.EdgeCommanderClient(channel), commander,
-            NullLogger<EdgeCommanderClientWrapper>.Instance, tokens);
+        var wrapper = cloud.CreateClientWrapper(channel);
         using var key = RSA.Create(2048);
         var csr = new CertificateRequest("CN=ac-1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1).CreateSigningRequestPem();
 
@@ -79,7 +65,7 @@ public class KerberosTests
         Assert.Equal("CN=ac-1", certificate.Subject);
         Assert.Equal("CN=Syteto Cloud Stand-in CA", certificate.Issuer);
         var unauthenticated = await Assert.ThrowsAsync<RpcException>(() =>
-            commander.GetKerberosAttestationCertificateAsync(new AgentControllerCSRRequest { AgentControllerId = "ac-1", Csr = csr }).ResponseAsync);
+            new AgentControllerCommander.AgentControllerCommanderClient(channel).GetKerberosAttestationCertificateAsync(new AgentControllerCSRRequest { AgentControllerId = "ac-1", Csr = csr }).ResponseAsync);
         Assert.Equal(StatusCode.Unauthenticated, unauthenticated.StatusCode);
     }
 

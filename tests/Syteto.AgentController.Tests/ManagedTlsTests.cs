@@ -5,11 +5,9 @@ using Syteto.AgentController.Business.Models;
 using Syteto.AgentController.Business.Services.APIs;
 using Syteto.AgentController.Business.Services.BackgroundServices;
 using Syteto.AgentController.Business.Services.BackgroundServices.Interfaces;
-using Syteto.AgentController.Business.Services.Clients;
 using Syteto.AgentController.Business.Services.KestrelConfiguration;
 using Syteto.AgentController.Business.Services.PKI;
 using Syteto.AgentController.Business.Services.StateService;
-using Syteto.AgentController.Business.Services.TokenService;
 using Syteto.AgentController.Business.States;
 using Syteto.API.EdgeController.V1;
 
@@ -22,10 +20,7 @@ public class ManagedTlsTests
     {
         await using var cloud = new CloudStandInHost(agentControllerId: "ac-1");
         using var channel = GrpcChannel.ForAddress(cloud.GrpcUrl);
-        var commander = new AgentControllerCommander.AgentControllerCommanderClient(channel);
-        var mapper = new AutoMapper.MapperConfiguration(c => c.AddProfile<Business.Config.AutoMapperProfile>()).CreateMapper();
-        var wrapper = new EdgeCommanderClientWrapper(new Syteto.EdgeCommander.EdgeCommanderClient(channel), commander,
-            NullLogger<EdgeCommanderClientWrapper>.Instance, new TokenService(new AgentService(commander, mapper)));
+        var wrapper = cloud.CreateClientWrapper(channel);
         var helper = new FakeHelper();
         helper.StoreAgentControllerId("ac-1");
         var environment = new FakeEnvironment { ManagedTlsHostname = "agent.example.test" };

@@ -36,6 +36,19 @@ public static class Support
         }
     }
 
+    /// <summary>
+    /// The health answer as AgentControllerHealthReporter writes it after InitService.
+    /// </summary>
+    public static async Task<(int Code, JsonElement Body)> WriteHealth()
+    {
+        var context = new Microsoft.AspNetCore.Http.DefaultHttpContext();
+        context.Response.Body = new MemoryStream();
+        await Business.AgentControllerHealthReporter.WriteResponse(context,
+            new Microsoft.Extensions.Diagnostics.HealthChecks.HealthReport(new Dictionary<string, Microsoft.Extensions.Diagnostics.HealthChecks.HealthReportEntry>(), TimeSpan.Zero));
+        context.Response.Body.Position = 0;
+        return (context.Response.StatusCode, JsonDocument.Parse(context.Response.Body).RootElement);
+    }
+
     public static async Task<(HttpStatusCode Code, JsonElement Body)> GetHealth(HttpClient client)
     {
         var response = await client.GetAsync("/health");
@@ -61,6 +74,18 @@ public sealed class CloudStandInHost : IAsyncDisposable
         App = CloudStandIn.Build([$"--StandIn:GrpcUrl={GrpcUrl}", $"--StandIn:ApiUrl={ApiUrl}", $"--StandIn:DeviceCode={deviceCode}",
             $"--StandIn:AgentControllerId={agentControllerId}", $"--StandIn:CertificateLifetime={certificateLifetime}"]);
         App.StartAsync().GetAwaiter().GetResult();
+    }
+
+    /// <summary>
+    /// The agent controller's client wrapper on a channel to this stand-in, with its token service.
+    /// </summary>
+    public Business.Services.Clients.EdgeCommanderClientWrapper CreateClientWrapper(Grpc.Net.Client.GrpcChannel channel)
+    {
+        var commander = new API.EdgeController.V1.AgentControllerCommander.AgentControllerCommanderClient(channel);
+        var mapper = new AutoMapper.MapperConfiguration(c => c.AddProfile<Business.Config.AutoMapperProfile>()).CreateMapper();
+        return new Business.Services.Clients.EdgeCommanderClientWrapper(new Syteto.EdgeCommander.EdgeCommanderClient(channel), commander,
+            Microsoft.Extensions.Logging.Abstractions.NullLogger<Business.Services.Clients.EdgeCommanderClientWrapper>.Instance,
+            new Business.Services.TokenService.TokenService(new Business.Services.APIs.AgentService(commander, mapper)));
     }
 
     public async ValueTask DisposeAsync() => await App.DisposeAsync();
