@@ -58,7 +58,7 @@ public class InstanceRegistrationService : BackgroundService, IInstanceRegistrat
                     break;
                 }
 
-                LogRegistrationFailed(_logger, (int)result.StatusCode, result.ErrorResult?.Message, null);
+                LogRegistrationFailed(_logger, (int)result.StatusCode, null);
             }
             catch (Exception ex)
             {
@@ -89,10 +89,10 @@ public class InstanceRegistrationService : BackgroundService, IInstanceRegistrat
             EventIdGenerator.Generate(InstanceRegistrationLogEvents.Registered),
             "Agent controller registered with id {AgentControllerId}.");
 
-    private static readonly Action<ILogger, int, string, Exception?> LogRegistrationFailed =
-        LoggerMessage.Define<int, string>(LogLevel.Warning,
+    private static readonly Action<ILogger, int, Exception?> LogRegistrationFailed =
+        LoggerMessage.Define<int>(LogLevel.Warning,
             EventIdGenerator.Generate(InstanceRegistrationLogEvents.RegistrationFailed),
-            "Agent controller registration was refused ({StatusCode}): {Reason}. Retrying.");
+            "Agent controller registration was refused ({StatusCode}). Retrying.");
 
     private static readonly Action<ILogger, Exception?> LogRegistrationError =
         LoggerMessage.Define(LogLevel.Error,
