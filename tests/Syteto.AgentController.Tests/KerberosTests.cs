@@ -77,7 +77,7 @@ public class KerberosTests
         var helper = new FakeHelper { KerberosKeyPair = new KerberosAttestationKeyPair { PublicKey = Certificates.WithRemaining(remainingPercent) } };
         var service = new FakeAgentControllerService { ObtainResults = new Queue<bool>([true, true, true, true]) };
 
-        await RunMonitor(helper, service);
+        await RunMonitor(helper, service, renews ? () => service.ObtainCalls > 0 : null);
 
         Assert.Equal(renews, service.ObtainCalls > 0);
     }
@@ -90,16 +90,19 @@ public class KerberosTests
         Assert.Equal(0, service.ObtainCalls);
 
         var helper = new FakeHelper { KerberosKeyPair = new KerberosAttestationKeyPair { PublicKey = Certificates.WithRemaining(10) } };
-        await RunMonitor(helper, service);
+        await RunMonitor(helper, service, () => service.ObtainCalls >= 2);
         Assert.True(service.ObtainCalls >= 2);
     }
 
-    private static async Task RunMonitor(FakeHelper helper, FakeAgentControllerService service)
+    /// <summary>
+    /// Runs the monitor every 100 ms until the condition holds, or for 350 ms without one.
+    /// </summary>
+    private static async Task RunMonitor(FakeHelper helper, FakeAgentControllerService service, Func<bool> until = null)
     {
         var monitor = new CertificateExpirationMonitor(helper, service, new FakeEnvironment { KerberosEnabled = true },
             NullLogger<CertificateExpirationMonitor>.Instance) { Frequency = 100 };
         await monitor.StartAsync(CancellationToken.None);
-        await Task.Delay(350);
+        await (until == null ? Task.Delay(350) : Support.WaitFor(() => Task.FromResult(until()), done => done, 10));
         await monitor.StopAsync(CancellationToken.None);
     }
 }

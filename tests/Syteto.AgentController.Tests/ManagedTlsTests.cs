@@ -88,9 +88,9 @@ public class ManagedTlsTests
         Assert.Equal(60 * 1000, reporting.CurrentPeriodMs());
 
         reporting.EnqueueTlsCertificate(service.Posted[0]);
-        await Support.WaitFor(() => Task.FromResult(service.Posted.Count), count => count == 2, 5);
-        await Task.Delay(100);
-        Assert.Equal(60 * 60 * 1000, reporting.CurrentPeriodMs());
+        var period = await Support.WaitFor(() => Task.FromResult(reporting.CurrentPeriodMs()), ms => ms == 60 * 60 * 1000, 5);
+        Assert.Equal(2, service.Posted.Count);
+        Assert.Equal(60 * 60 * 1000, period);
         await reporting.StopAsync(CancellationToken.None);
     }
 
