@@ -22,19 +22,19 @@ public enum ClientIdTypes
         /// </summary>
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Kubernetes Namespace")]
-        [Display(Name = "Kubernetes Namespace", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "KubernetesNamespace", ResourceType = typeof(Strings.ClientId))]
         k8sNamespace = 1,
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Kubernetes Pod Name Prefix")]
-        [Display(Name = "Kubernetes PodNamePrefix", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "KubernetesPodNamePrefix", ResourceType = typeof(Strings.ClientId))]
         k8sPodNamePrefix = 2,
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Kubernetes Pod Name")]
-        [Display(Name = "Kubernetes PodName", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "KubernetesPodName", ResourceType = typeof(Strings.ClientId))]
         k8sPodName = 3,
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Kubernetes Service Account Name")]
-        [Display(Name = "Kubernetes ServiceAccountName", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "KubernetesServiceAccountName", ResourceType = typeof(Strings.ClientId))]
         k8sServiceAccountName = 4,
         /// <summary>
         /// GUID form, case-insensitive via (?im). Hyphens are optional and a single brace or
@@ -42,11 +42,11 @@ public enum ClientIdTypes
         /// </summary>
         [RegularExpression(@"^(?im)^[{(]?[0-9A-F]{8}[-]?(?:[0-9A-F]{4}[-]?){3}[0-9A-F]{12}[)}]?$",
             ErrorMessage = "Please provide a valid Kubernetes Service Account UID")]
-        [Display(Name = "Kubernetes ServiceAccountUID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "KubernetesServiceAccountUID", ResourceType = typeof(Strings.ClientId))]
         k8sServiceAccountUID = 5,
-        [Display(Name = "AWS ECS Service Name", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "AWSECSServiceName", ResourceType = typeof(Strings.ClientId))]
         awsEcsServiceName = 6,
-        [Display(Name = "AWS ECS Task Family", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "AWSECSTaskFamily", ResourceType = typeof(Strings.ClientId))]
         awsEcsTaskFamily = 7,
         [RegularExpression("^((25[0-5]|(2[0-4]|1\\d|[1-9]|)\\d)(\\.(?!$)|$)){4}$",
             ErrorMessage = "Please provide a valid IPv4 address")]
@@ -61,47 +61,47 @@ public enum ClientIdTypes
         hostname = 9,
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Process Name")]
-        [Display(Name = "Process Name", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "ProcessName", ResourceType = typeof(Strings.ClientId))]
         processName = 10,
         [RegularExpression(@"^(?![0-9]+$)(?!.*-$)(?!-)[a-zA-Z0-9-]{1,63}$",
             ErrorMessage = "Please provide a valid Process User Name")]
-        [Display(Name = "Process User Name", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "ProcessUserName", ResourceType = typeof(Strings.ClientId))]
         processUserName = 11,
         /// <summary>
         /// Checked as an email address although the name says identity token.
         /// </summary>
         [EmailAddress(ErrorMessage =
             "Please provide a valid GCP Service Account Email")]
-        [Display(Name = "GCP Identity Token", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GCPIdentityToken", ResourceType = typeof(Strings.ClientId))]
         gcpIdentityToken = 12,
-        [Display(Name = "GitHub ID Token Subject", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitHubIDTokenSubject", ResourceType = typeof(Strings.ClientId))]
         githubIdTokenSubject = 13,
-        [Display(Name = "GitHub ID Token Repository", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitHubIDTokenRepository", ResourceType = typeof(Strings.ClientId))]
         githubIdTokenRepository = 14,
-        [Display(Name = "Terraform Cloud ID Token Organization ID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "TerraformCloudIDTokenOrganizationID", ResourceType = typeof(Strings.ClientId))]
         terraformIdTokenOrganizationId = 15,
-        [Display(Name = "Terraform Cloud ID Token Project ID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "TerraformCloudIDTokenProjectID", ResourceType = typeof(Strings.ClientId))]
         terraformIdTokenProjectId = 16,
-        [Display(Name = "Terraform Cloud ID Token Workspace ID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "TerraformCloudIDTokenWorkspaceID", ResourceType = typeof(Strings.ClientId))]
         terraformIdTokenWorkspaceId = 17,
-        [Display(Name = "GitLab ID Token Subject", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitLabIDTokenSubject", ResourceType = typeof(Strings.ClientId))]
         gitlabIdTokenSubject = 18,
-        [Display(Name = "GitLab ID Token Project Path", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitLabIDTokenProjectPath", ResourceType = typeof(Strings.ClientId))]
         gitlabIdTokenProjectPath = 19,
-        [Display(Name = "GitLab ID Token Namespace Path", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitLabIDTokenNamespacePath", ResourceType = typeof(Strings.ClientId))]
         gitlabIdTokenNamespacePath = 20,
-        [Display(Name = "GitLab ID Token Ref Path", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "GitLabIDTokenRefPath", ResourceType = typeof(Strings.ClientId))]
         gitlabIdTokenRefPath = 21,
         /// <summary>
         /// Requires the "arn:aws:lambda:" prefix, a lowercase region and ":function:" followed by a
         /// name. For example "arn:aws:lambda:us-east-1:123:function:f" passes.
         /// </summary>
-        [Display(Name = "AWS Lambda Arn", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "AWSLambdaArn", ResourceType = typeof(Strings.ClientId))]
         [RegularExpression(@"^arn:aws:lambda:[a-z0-9-]+:.+:function:.+$",
             ErrorMessage = "Please provide a valid AWS Lambda Arn")]
         awsLambdaArn = 22,
-        [Display(Name = "Azure Subscription ID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "AzureSubscriptionID", ResourceType = typeof(Strings.ClientId))]
         azureSubscriptionId = 23,
-        [Display(Name = "Azure VM ID", ResourceType = typeof(Strings.ClientId))]
+        [Display(Name = "AzureVMID", ResourceType = typeof(Strings.ClientId))]
         azureVmId = 24
     }

@@ -150,10 +150,11 @@ public sealed class SettingNames
     /// </summary>
     public string GetValueName(string value)
     {
-        // Any setting whose Name ends in "_governance" holds an EntityPresenceRequirement, stored
-        // as its name or its number. For example, the default "2" becomes the name of the member
-        // whose value is 2. Parse throws on text that matches no member.
-        if (Name.EndsWith("_governance", StringComparison.InvariantCulture))
+        // Any setting whose Name ends in "_governance", except the token lifetime in seconds, holds
+        // an EntityPresenceRequirement, stored as its name or its number. For example, the default
+        // "2" becomes the name of the member whose value is 2. Parse throws on text that matches no
+        // member.
+        if (Name.EndsWith("_governance", StringComparison.InvariantCulture) && Name != ApiAccessTokenLifetimeGovernance.Name)
             return Enum.Parse<EntityPresenceRequirement>(value).ToString();
 
         return value;

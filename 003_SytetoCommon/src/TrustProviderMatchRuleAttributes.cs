@@ -54,7 +54,7 @@ namespace Syteto.Common
         [Display(Name = "email")] Email = 28,
         [Display(Name = "principal")] Principal,
         [Display(Name = "realm")] Realm,
-        [Display(Name = "realmOrDomain")] RealmOrDomain = 30,
+        [Display(Name = "realmOrDomain")] RealmOrDomain = 61,
         [Display(Name = "sourceIp")] SourceIp = 31,
 
         // GitHub Actions

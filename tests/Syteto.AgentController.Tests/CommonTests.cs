@@ -1,13 +1,19 @@
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Text.Json;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Syteto.Common.Crypto;
+using Syteto.Common.DTO;
 using Syteto.Common.Services;
 using Syteto.Common.Utils;
 using Syteto.Common.Validation;
+using Syteto.Common.Validation.Helper;
 using Syteto.Common.Web;
 using Syteto.Strings.Tenant;
 
@@ -39,6 +45,8 @@ public class CommonTests
         Assert.Equal("https://t1.ec.eu1.example.test/", urls.GetEdgeCtrl("t1", ""));
         Assert.Equal("https://t1.api.eu1.example.test/api/v1", urls.GetAPI("t1", "api/v1"));
         Assert.Equal("example.test", urls.GetBaseHost(""));
+        Assert.Equal("t1", urls.GetSubdomain("t1.api.eu1.example.test"));
+        Assert.Equal("", urls.GetSubdomain("www.other.test"));
     }
 
     [Fact]
@@ -90,9 +98,55 @@ public class CommonTests
     }
 
     [Fact]
+    public void ValidationWalksCollectionsPastNullElements()
+    {
+        var results = ValidationHelper.ValidateDTO(new ListHolder { Items = [null, new TenantHolder { Tenant = "abc" }] }, true);
+
+        Assert.Single(results);
+    }
+
+    [Fact]
+    public void ValidValuesAcceptOnlyAListedValueOrNone()
+    {
+        var attribute = new ValidValuesAttribute("Edge", "Agent");
+
+        Assert.True(attribute.IsValid("Edge"));
+        Assert.False(attribute.IsValid("MyEdge1"));
+        Assert.True(attribute.IsValid(null));
+    }
+
+    [Fact]
+    public void CertificateExpiryIsReadUnderAnyCulture()
+    {
+        using var key = ECDsa.Create();
+        var notAfter = new DateTimeOffset(2040, 1, 13, 10, 0, 0, TimeSpan.Zero);
+        using var certificate = new CertificateRequest("CN=pem.example.test", key, HashAlgorithmName.SHA256)
+            .CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), notAfter);
+        var content = Convert.ToBase64String(Encoding.UTF8.GetBytes(certificate.ExportCertificatePem()));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var result = PEMHelper.ValidateContent(content, "Certificate");
+
+            Assert.True(result.IsValidContent);
+            Assert.Equal(notAfter.LocalDateTime, result.ExpirationDate);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void ValidationMessagesComeFromTheResources()
     {
         Assert.Equal("ApiKey is required.", CredentialProviderValidation.ApiKey_RequiredErrorMessage);
+    }
+
+    private class ListHolder
+    {
+        public List<TenantHolder> Items { get; set; }
     }
 
     private class TenantHolder

@@ -43,6 +43,7 @@ public class FakeAgentControllerService : IAgentControllerService
     public List<X509Certificate2> Posted { get; } = [];
     public int ObtainCalls { get; private set; }
     public int ObtainManagedTlsCalls { get; private set; }
+    public Exception PostFailure { get; set; }
 
     public Task<bool> ObtainCertificate()
     {
@@ -59,6 +60,11 @@ public class FakeAgentControllerService : IAgentControllerService
     public Task<bool> PostTlsCertificate(X509Certificate2 certificate)
     {
         Posted.Add(certificate);
+        if (PostFailure != null)
+        {
+            throw PostFailure;
+        }
+
         return Task.FromResult(PostResults.Count > 0 && PostResults.Dequeue());
     }
 }

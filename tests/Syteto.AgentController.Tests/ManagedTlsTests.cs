@@ -94,6 +94,20 @@ public class ManagedTlsTests
         await reporting.StopAsync(CancellationToken.None);
     }
 
+    [Fact]
+    public async Task AReportThatThrowsWaitsForThePeriodBeforeTheNextTry()
+    {
+        var service = new FakeAgentControllerService { PostFailure = new InvalidOperationException("network down") };
+        var reporting = new TlsCertificateReportingService(service, NullLogger<TlsCertificateReportingService>.Instance);
+        await reporting.StartAsync(CancellationToken.None);
+
+        reporting.EnqueueTlsCertificate(Certificates.WithRemaining(50));
+        await Task.Delay(500);
+
+        Assert.InRange(service.Posted.Count, 1, 2);
+        await reporting.StopAsync(CancellationToken.None);
+    }
+
     private static ManagedTlsCertificateUpdater NewUpdater(Business.Services.APIs.Interfaces.IAgentControllerService service,
         FakeHelper helper, FakeEnvironment environment, RecordingHooks hooks, RecordingReporting reporting, bool registered = true)
     {

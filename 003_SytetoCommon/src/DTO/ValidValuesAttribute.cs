@@ -22,12 +22,12 @@ public sealed class ValidValuesAttribute : ValidationAttribute
     }
 
     /// <summary>
-    /// Passes when the input's string form contains any listed value as a substring, not only on
-    /// exact equality. For example, with "Edge" listed, "MyEdge1" passes.
+    /// Passes when the input's string form equals a listed value. For example, with "Edge" listed,
+    /// "MyEdge1" fails. A missing value passes; Required reports it.
     /// </summary>
     public override bool IsValid(object value)
     {
-        var valueString = value.ToString();
-        return ValidValues.Any(valueString!.Contains);
+        var valueString = value?.ToString();
+        return valueString == null || ValidValues.Contains(valueString);
     }
 }

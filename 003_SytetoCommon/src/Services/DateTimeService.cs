@@ -42,8 +42,11 @@ public class DateTimeService : IDateTimeService
         var startTimeTS = TimeOnly.ParseExact(startTime, "HH:mm");
         var endTimeTS = TimeOnly.ParseExact(endTime, "HH:mm");
 
-        // Both ends are inclusive; a range wrapping midnight, such as 22:00 to 06:00, never
-        // matches.
+        // Both ends are inclusive; a range wrapping midnight, such as 22:00 to 06:00, matches from
+        // the start to midnight and from midnight to the end.
+        if (startTimeTS > endTimeTS)
+            return currentTime >= startTimeTS || currentTime <= endTimeTS;
+
         return currentTime >= startTimeTS && currentTime <= endTimeTS;
     }
 }

@@ -72,8 +72,8 @@ public class JwksService : IJwksService
         
         // Wait if another thread is already retrieving the JWKS
         await semaphore.WaitAsync();
-        // Callers that waited on the semaphore find the cache filled by the first caller and
-        // return without fetching again.
+        // Callers that waited on the semaphore find the cache filled by the first caller, or its
+        // failure within the cooldown, and return without fetching again.
         try
         {
             // Double-check cache after acquiring semaphore
@@ -81,6 +81,11 @@ public class JwksService : IJwksService
             if (cachedResponse != null)
             {
                 return cachedResponse;
+            }
+
+            if (_lastRetrievalTimes.TryGetValue(oidcUrl, out lastRetrieval) && DateTime.UtcNow - lastRetrieval < _retrievalCooldown)
+            {
+                return new JwksResult(null, JwksRetrievalStatus.RateLimited);
             }
 
             // Retrieve JWKS

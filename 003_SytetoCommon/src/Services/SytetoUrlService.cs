@@ -162,14 +162,14 @@ public class SytetoUrlService
             .Split(_stackDomain)[0]
             .Split(".", StringSplitOptions.RemoveEmptyEntries);
         // Three parts covers a region label, e.g. "acme.id.us." before the stack domain.
-        if (subdomainParts.Length is 2 or 3)
+        if (!string.IsNullOrEmpty(_stackDomain) && url.Contains(_stackDomain) && subdomainParts.Length is 2 or 3)
             return subdomainParts[0]; // We have "SUBDOMAIN.api." = "SUBDOMAIN" OR "SUBDOMAIN.app" = "SUBDOMAIN" OR "SUBDOMAIN.ec" = "SUBDOMAIN" OR "SUBDOMAIN.mcp" = "SUBDOMAIN"
 
         // Falls back to the base domain layout, where only the tenant label precedes the domain.
         subdomainParts = url
             .Split(_baseDomain)[0]
             .Split(".", StringSplitOptions.RemoveEmptyEntries);
-        if (subdomainParts.Length == 1)
+        if (!string.IsNullOrEmpty(_baseDomain) && url.Contains(_baseDomain) && subdomainParts.Length == 1)
             return subdomainParts[0]; // We have "SUBDOMAIN" = "SUBDOMAIN"
 
         return string.Empty;

@@ -181,7 +181,7 @@ public static partial class IdpHelper
     /// Regex to validate the client id in the format
     /// syteto:{stack}:{tenant}:{identity useridentity}:{type}:{uuid}
     /// </summary>
-    [GeneratedRegex("^syteto:(?<stack>\\w+):(?<tenant>\\w+):(?:user_)?identity:(?<type>\\w+):(?<clientId>\\w{8}-\\w{4}-\\w{4}-\\w{4}-\\w{12})$")]
+    [GeneratedRegex("^syteto:(?<stack>\\w+):(?<tenant>[\\w-]+):(?:user_)?identity:(?<type>\\w+):(?<clientId>\\w{8}-\\w{4}-\\w{4}-\\w{4}-\\w{12})$")]
     private static partial Regex SytetoClientIdRegex();
 
     /// <summary>

@@ -115,10 +115,16 @@ internal static class OidcDiscoveryHelper
     internal static async Task<JwksFetchResult> GetJsonWebKeysAsync(HttpClient client, string identityServerUrl)
     {
         // Try discovery document first (standard OIDC location)
-        var discoveryResult = await GetDiscoveryDocumentAsync(client, identityServerUrl, requireHttps: false);
+        var discoveryResult = await GetDiscoveryDocumentAsync(client, identityServerUrl, requireHttps: true);
 
-        // The direct fallback also runs when the URL was invalid. Both error messages are combined
-        // for the caller.
+        // Keys are fetched over HTTPS only, so an invalid or plain http URL is not fetched at all.
+        if (discoveryResult.ErrorKind == DiscoveryDocumentErrorKind.InvalidIdentityServerUrl)
+        {
+            return new JwksFetchResult(null, JwksFetchErrorKind.DiscoveryFailed, "Invalid HTTPS identity server URL.");
+        }
+
+        // The direct fallback runs when the discovery document could not be retrieved. Both error
+        // messages are combined for the caller.
         if (!discoveryResult.Succeeded)
         {
             // Fallback: fetch directly using the issuer URL as JWKS endpoint
@@ -160,6 +166,11 @@ internal static class OidcDiscoveryHelper
         if (!TryGetStringProperty(discoveryResult.Document, JwksUriPropertyName, out var jwksUri))
         {
             return new JwksFetchResult(null, JwksFetchErrorKind.JwksUriMissing);
+        }
+
+        if (!jwksUri!.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+        {
+            return new JwksFetchResult(null, JwksFetchErrorKind.DiscoveryFailed, "The jwks_uri is not an HTTPS URL.");
         }
 
         string stringData;

@@ -44,7 +44,7 @@ public static class PEMHelper
                     string certPem = Encoding.UTF8.GetString(bytesBuffer);
                     X509Certificate2 certificate = X509Certificate2.CreateFromPem(certPem);
                     // The expiration string is in local time and the current culture's format, so
-                    // it is parsed below with the invariant culture.
+                    // the date itself is taken from NotAfter below.
                     string? pemExpirationDateString = certificate.GetExpirationDateString();
                     if (
                         string.IsNullOrEmpty(certificate.PublicKey.Oid.Value) ||
@@ -55,9 +55,9 @@ public static class PEMHelper
                             "Unable to load PEM Public Certificate"
                         );
                     }
-                    // The parsed date is local time but is compared with DateTime.UtcNow below, so
-                    // the 30-day warning can shift by the UTC offset.
-                    DateTime expirationDate = DateTime.Parse(pemExpirationDateString, CultureInfo.InvariantCulture);
+                    // The date is local time but is compared with DateTime.UtcNow below, so the
+                    // 30-day warning can shift by the UTC offset.
+                    DateTime expirationDate = certificate.NotAfter;
                     var validationDTO = new PublicKeyValidationDTO()
                     {
                         IsValidContent = true,

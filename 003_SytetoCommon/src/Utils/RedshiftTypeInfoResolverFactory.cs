@@ -58,7 +58,7 @@ static class PgSuperToStringConverterHelpers
         // value is copied in three chunks.
         var memoryStream = new MemoryStream(reader.CurrentRemaining);
         await stream.CopyToAsync(memoryStream,
-            bufferSize: Math.Min(reader.CurrentRemaining, 81_920), cancellationToken).ConfigureAwait(continueOnCapturedContext: !useAsync);
+            bufferSize: Math.Clamp(reader.CurrentRemaining, 1, 81_920), cancellationToken).ConfigureAwait(continueOnCapturedContext: !useAsync);
         memoryStream.Position = 0;
         using var textReader = new StreamReader(memoryStream, encoding);
         return await textReader.ReadToEndAsync(cancellationToken);

@@ -45,17 +45,15 @@ public class MatchRulesValidationAttribute : ValidationAttribute
         var result = new StringBuilder();
         foreach (string attributeName in attributes)
         {
-            // Enum.Parse throws ArgumentException when an attribute string is not a member name,
-            // so the message is built only for known names.
-            TrustProviderMatchRuleAttributes attribute =
-                (TrustProviderMatchRuleAttributes)Enum.Parse(
-                    typeof(TrustProviderMatchRuleAttributes),
-                    attributeName);
+            // A known member name is shown by its display name; any other string, or null, as given.
+            string displayName = Enum.TryParse(attributeName, out TrustProviderMatchRuleAttributes attribute)
+                ? attribute.GetDisplayName()
+                : attributeName;
 
             // Each repeated attribute appears once, followed by a newline, including after the
             // last.
             result
-                .Append(attribute.GetDisplayName())
+                .Append(displayName)
                 .Append(" attribute is already set.")
                 .Append(Environment.NewLine);
         }

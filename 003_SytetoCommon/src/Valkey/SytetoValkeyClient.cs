@@ -7,21 +7,31 @@ using ExpireCondition = Valkey.Glide.Commands.Options.ExpireCondition;
 namespace Syteto.Common.Valkey;
 
 /// <summary>
-/// Connects lazily: the first awaited call creates the client, and later calls share the same task,
-/// including a faulted one.
+/// Connects lazily: the first awaited call creates the client, and later calls share the same task.
+/// A failed connection is replaced, so the next call connects again.
 /// </summary>
 public class SytetoValkeyClient : ISytetoValkeyClient
 {
     private readonly ValkeyOptions _options;
-    private readonly Lazy<Task<IBaseClient>> _clientTask;
+    private Lazy<Task<IBaseClient>> _clientTask;
 
     public SytetoValkeyClient(IOptions<ValkeyOptions> options)
     {
         _options = options.Value;
 
-        _clientTask = new Lazy<Task<IBaseClient>>(async () =>
+        _clientTask = NewClientTask();
+
+        Lazy<Task<IBaseClient>> NewClientTask() => new Lazy<Task<IBaseClient>>(async () =>
         {
-            return await CreateClientAsync();
+            try
+            {
+                return await CreateClientAsync();
+            }
+            catch
+            {
+                _clientTask = NewClientTask();
+                throw;
+            }
         });
     }
 

@@ -45,7 +45,14 @@ public abstract class PeriodicTaskService : BackgroundService
     /// </summary>
     protected void CancelDelay()
     {
-        _delayCancellation.Cancel();
+        try
+        {
+            Volatile.Read(ref _delayCancellation).Cancel();
+        }
+        catch (ObjectDisposedException)
+        {
+            // The loop is replacing the source after an earlier wake-up and runs the task again anyway.
+        }
     }
 
     /// <summary>
@@ -89,9 +96,10 @@ public abstract class PeriodicTaskService : BackgroundService
             }
             catch (Exception e)
             {
-                // Any other exception is logged and the loop continues without a delay, so a task
-                // that fails every time is retried immediately.
+                // Any other exception is logged and the usual period is waited out, so a task that
+                // fails every time is retried once a period. A cancelled wait ends it early.
                 LogUnhandledException(_logger, TaskLogName(), e);
+                await DelayForPeriod(combinedToken.Token).ConfigureAwait(ConfigureAwaitOptions.SuppressThrowing);
             }
         }
 

@@ -34,8 +34,7 @@ public class CredentialProviderIntegrationDTOPolymorphicConverter : JsonConverte
             throw new JsonException("Unknown CredentialProviderIntegration Type value");
         }
 
-        // A parsed value with no arm, such as an undefined number, throws
-        // SwitchExpressionException instead of JsonException.
+        // A parsed value with no arm, such as an undefined number, throws JsonException.
         return credentialProviderIntegrationType switch
         {
             CredentialProviderIntegrationType.GitLab => 
@@ -44,6 +43,7 @@ public class CredentialProviderIntegrationDTOPolymorphicConverter : JsonConverte
                 JsonSerializer.Deserialize<AwsIamRoleCpiDTO>(ref reader, options),
             CredentialProviderIntegrationType.AzureEntraFederation => 
                 JsonSerializer.Deserialize<AzureEntraFederationCredentialProviderIntegrationDTO>(ref reader, options),
+            _ => throw new JsonException("Unknown CredentialProviderIntegration Type value"),
         };
     }
 

@@ -34,9 +34,8 @@ public static class ValidationHelper
                 continue;
             }
 
-            // Collections have each element validated; a null element would be passed on to
-            // ValidateDTO. No cycle check is made, so a self-referencing graph recurses without
-            // end.
+            // Collections have each non-null element validated. No cycle check is made, so a
+            // self-referencing graph recurses without end.
             if (obj is not System.Collections.IEnumerable list)
             {
                 results.AddRange(ValidateDTO(obj, newObject));
@@ -45,6 +44,11 @@ public static class ValidationHelper
             {
                 foreach (var listObj in list)
                 {
+                    if (listObj is null)
+                    {
+                        continue;
+                    }
+
                     results.AddRange(ValidateDTO(listObj, newObject));
                 }
             }

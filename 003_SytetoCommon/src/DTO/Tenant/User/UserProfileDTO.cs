@@ -34,10 +34,10 @@ public class UserProfileDTO
     public string ApiURL { get; set; }
 
     /// <summary>
-    /// Email on the profile is capped at 32 characters, tighter than UserDTO, which sets no length.
+    /// Email on the profile is capped at 256 characters, while UserDTO sets no length.
     /// </summary>
     [Display(Name = "Email")]
-    [StringLength(32, MinimumLength = 0)]
+    [StringLength(256, MinimumLength = 0)]
     [StringValidation(RegExpression.Email)]
     public string Email { get; set; }
 

@@ -27,12 +27,12 @@ public class ServiceAuthenticationValidation : ValidationAttribute
         {
             if (serviceAuthenticationDTO.Scheme.Equals("Header") || serviceAuthenticationDTO.Scheme.Equals("header"))
             {
-                if (string.IsNullOrEmpty(serviceAuthenticationDTO.Config.Trim()))
+                if (string.IsNullOrWhiteSpace(serviceAuthenticationDTO.Config))
                     return new ValidationResult("Header Name is a required field");
             }
             else if (serviceAuthenticationDTO.Scheme.Equals("Query Parameter") || serviceAuthenticationDTO.Scheme.Equals("queryParameter"))
             {
-                if (string.IsNullOrEmpty(serviceAuthenticationDTO.Config.Trim()))
+                if (string.IsNullOrWhiteSpace(serviceAuthenticationDTO.Config))
                     return new ValidationResult("Query Parameter Name is a required field");
             }
         }

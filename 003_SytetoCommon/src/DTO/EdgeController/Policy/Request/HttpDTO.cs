@@ -30,9 +30,15 @@ public class HttpDTO
         {
             return headers;
         }
-        // A null value throws here, because foreach runs on it without a check.
+        // A null value is kept as null, so Required reports it.
         set
         {
+            if (value == null)
+            {
+                headers = null;
+                return;
+            }
+
             // The setter builds a new list and never keeps the caller's list, so later changes to
             // that list are not seen here.
             headers = [];

@@ -13,11 +13,13 @@ namespace Syteto.Common.DTO.Tenant.CredentialProvider.Types.V2
         }
 
         [Required]
+        [StringValidation(RegExpression.SecureUrl)]
         public string McpServerUrl { get; set; }
 
         /// <summary>
-        /// Optional and not pattern checked, unlike McpServerUrl's siblings in the EMA type.
+        /// Optional, unlike the base type's, but a given value must still match SecureUrl.
         /// </summary>
+        [StringValidation(RegExpression.SecureUrl)]
         public string OAuthUrl { get; set; }
 
         public string Resource { get; set; }

@@ -45,7 +45,7 @@ public class CPTypeOAuth2ClientCredentialsUIV2DTO : CredentialProviderV2DTO
     /// <summary>
     /// Exactly "postBody" or "authHeader" is accepted when CredentialStyle is supplied.
     /// </summary>
-    [AllowedValues(["postBody", "authHeader"], ErrorMessage = "Invalid credential style")]
+    [AllowedValues(["postBody", "authHeader", null], ErrorMessage = "Invalid credential style")]
     [SwaggerSchema("Defines how credential would be transmitted. Accepted value: 'postBody', 'authHeader'")]
     [DisplayName("CredentialStyle")]
     public string? CredentialStyle { get; set; }

@@ -25,6 +25,12 @@ namespace Syteto.Common.DTO.Tenant.CredentialProvider.Types.V2;
 [SwaggerSubType(typeof(CPTypeJWTTokenV2DTO), DiscriminatorValue = "signed-jwt")]
 [SwaggerSubType(typeof(CPTypeUsernamePasswordUIV2DTO), DiscriminatorValue = "username-password")]
 [SwaggerSubType(typeof(CPTypeVaultClientTokenV2DTO), DiscriminatorValue = "vaultClientToken")]
+[SwaggerSubType(typeof(CPTypeOidcIdTokenDTO), DiscriminatorValue = "oidc-id-token")]
+[SwaggerSubType(typeof(CPTypeX509SvidDTO), DiscriminatorValue = "x509svid")]
+[SwaggerSubType(typeof(CPTypeAwsSecretManagerValueDTO), DiscriminatorValue = "aws-secret-manager-value")]
+[SwaggerSubType(typeof(CPTypeJwtSvidTokenDTO), DiscriminatorValue = "jwt-svid-token")]
+[SwaggerSubType(typeof(CPMcpUserBasedAccessTokenDTO), DiscriminatorValue = "mcp-user-based-access-token")]
+[SwaggerSubType(typeof(CPMcpEmaDTO), DiscriminatorValue = "mcp-ema-token")]
 [JsonConverter(typeof(CredentialProviderV2DTOPolymorphicConverter))]
 public class CredentialProviderV2DTO : AccessEntityDTO, IValidatableObject
 {
