@@ -102,6 +102,7 @@ public class ManagedTlsTests
         await reporting.StartAsync(CancellationToken.None);
 
         reporting.EnqueueTlsCertificate(Certificates.WithRemaining(50));
+        await Support.WaitFor(() => Task.FromResult(service.Posted.Count), count => count > 0, 5);
         await Task.Delay(500);
 
         Assert.InRange(service.Posted.Count, 1, 2);
