@@ -27,4 +27,4 @@ if [ "${STANDIN_AWS_METADATA:-}" = true ]; then
 fi
 trap 'kill $STANDIN 2>/dev/null; wait $STANDIN 2>/dev/null' EXIT INT TERM
 sleep 2
-dotnet 001_SytetoAgentControllerControllers/bin/Debug/net10.0/Syteto.AgentController.dll
+dotnet Syteto.AgentController/bin/Debug/net10.0/Syteto.AgentController.dll
