@@ -2,6 +2,7 @@ using System.Text.Json;
 using Syteto.AgentController.Business.Services.BackgroundServices.Interfaces;
 using Syteto.AgentController.Business.Services.Interfaces;
 using Syteto.AgentController.Business.Services.StateService.Interfaces;
+using Syteto.Common.DTO.API;
 using Syteto.Common.Web;
 using Microsoft.AspNetCore.Diagnostics.HealthChecks;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
@@ -77,13 +78,13 @@ public static class AgentControllerHealthReporter
     return "Healthy";
   }
   
-  private static Common.DTO.API.HealthDTO GetGenericHealthDTO(HttpContext context, HealthReport healthReport)
+  private static HealthDTO GetGenericHealthDTO(HttpContext context, HealthReport healthReport)
   {
-    var dto = new Common.DTO.API.HealthDTO
+    var dto = new HealthDTO
     {
       Status = healthReport.Status.ToString(), 
-      Version = Syteto.Common.Web.HealthReporter.Version, 
-      GitSha = Syteto.Common.Web.HealthReporter.GitSha,
+      Version = HealthReporter.Version, 
+      GitSha = HealthReporter.GitSha,
       Host = context.Request.Host.Host
     };
     // Content type and status must be set before WriteAsync starts the response body, or the
@@ -113,8 +114,8 @@ public static class AgentControllerHealthReporter
     var dto = new AgentControllerHealthDTO
     {
       Status = healthReport.Status.ToString(), 
-      Version = Syteto.Common.Web.HealthReporter.Version, 
-      GitSha = Syteto.Common.Web.HealthReporter.GitSha,
+      Version = HealthReporter.Version, 
+      GitSha = HealthReporter.GitSha,
       Host = context.Request.Host.Host
     };
     context.Response.ContentType = "application/json; charset=utf-8";

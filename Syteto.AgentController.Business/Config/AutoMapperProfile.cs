@@ -6,8 +6,8 @@ using AutoMapper;
 using Google.Protobuf.Collections;
 using Google.Protobuf.WellKnownTypes;
 using AgentControllerRegisterRequest = Syteto.API.EdgeController.V1.AgentControllerRegisterRequest;
-using AwsAttestation = Syteto.API.EdgeController.V1.AgentControllerRegisterRequest.Types.Assessment.Types.AwsRoleSignature;
-using AzureAttestation = Syteto.API.EdgeController.V1.AgentControllerRegisterRequest.Types.Assessment.Types.AzureAttestation.Types.AzureAttestedDocument;
+using AwsRoleSignature = Syteto.API.EdgeController.V1.AgentControllerRegisterRequest.Types.Assessment.Types.AwsRoleSignature;
+using AzureAttestedDocument = Syteto.API.EdgeController.V1.AgentControllerRegisterRequest.Types.Assessment.Types.AzureAttestation.Types.AzureAttestedDocument;
 
 namespace Syteto.AgentController.Business.Config;
 
@@ -65,7 +65,7 @@ public class AutoMapperProfile : Profile
                 opt.MapFrom(src => src.StsGetCallerIdentityJSon));
 
         // Mapping for StsGetCallerIdentityDTO to StsGetCallerIdentity
-        CreateMap<StsGetCallerIdentityDTO, AwsAttestation.Types.StsGetCallerIdentity>()
+        CreateMap<StsGetCallerIdentityDTO, AwsRoleSignature.Types.StsGetCallerIdentity>()
             .ForMember(dest => dest.Headers,
                 opt => opt.MapFrom(src => ConvertFromDictionary(src.Headers)));
 
@@ -74,7 +74,7 @@ public class AutoMapperProfile : Profile
                 AgentControllerRegisterRequest.Types.Assessment.Types.AzureAttestation>();
 
         // Mapping for AzureAttestedDocumentDTO to AzureAttestedDocument
-        CreateMap<AzureAttestedDocumentDTO, AzureAttestation>()
+        CreateMap<AzureAttestedDocumentDTO, AzureAttestedDocument>()
             .ForMember(dest => dest.Encoding, opt => opt.MapFrom(src => src.Encoding ?? ""))
             .ForMember(dest => dest.Signature, opt => opt.MapFrom(src => src.Signature ?? ""))
             .ForMember(dest => dest.Nonce, opt => opt.MapFrom(src => src.Nonce ?? ""));

@@ -2,6 +2,7 @@ using Syteto.AgentController.Business.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using System;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Syteto.AgentController.Business.Config
@@ -12,9 +13,9 @@ namespace Syteto.AgentController.Business.Config
     /// </summary>
     public class EnvironmentLogging
     {
-        private readonly Microsoft.Extensions.Logging.ILogger _logger;
+        private readonly ILogger _logger;
 
-        public EnvironmentLogging(Microsoft.Extensions.Logging.ILogger logger)
+        public EnvironmentLogging(ILogger logger)
         {
             _logger = logger;
         }
@@ -38,7 +39,7 @@ namespace Syteto.AgentController.Business.Config
             LogValue(FormatFileNameOrPresence("TLS_PEM_PATH"));
             LogValue(FormatFileNameOrPresence("TLS_KEY_PATH"));
             // The logon account setting is checked only on Windows.
-            if (System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows))
+            if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
             {
                 LogValue(FormatPresence("SERVICE_LOGON_ACCOUNT"));
             }
@@ -74,7 +75,7 @@ namespace Syteto.AgentController.Business.Config
         private static string FormatFileNameOrPresence(string key)
         {
             var val = Environment.GetEnvironmentVariable(key);
-            return (string.IsNullOrEmpty(val) ? $"{key}: Not Present" : $"{key}: \"{System.IO.Path.GetFileName(val)}\"");
+            return (string.IsNullOrEmpty(val) ? $"{key}: Not Present" : $"{key}: \"{Path.GetFileName(val)}\"");
         }
     }
 }

@@ -14,13 +14,13 @@ public static class KestrelConfig
     /// </summary>
     public static void AddHttpsConfiguration(IConfigurationRoot configurationRoot, string keyPath, string path)
     {
-        if (!System.IO.File.Exists(keyPath))
+        if (!File.Exists(keyPath))
         {
             Console.WriteLine("Skipping Https Configuration on Kestrel due to missing keyPath.");
             return;
         }
 
-        if (!System.IO.File.Exists(path))
+        if (!File.Exists(path))
         {
             Console.WriteLine("Skipping Https Configuration on Kestrel due to missing path.");
             return;

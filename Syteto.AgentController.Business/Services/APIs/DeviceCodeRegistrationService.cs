@@ -40,7 +40,7 @@ public class DeviceCodeRegistrationService : IRegistrationService
 
         // The legacy endpoint takes the agent controller assessment directly, with no attestation
         // values.
-        var serializedDeviceCode = new ObsoleteAgentControllerRegisterDTO
+        var registerRequest = new ObsoleteAgentControllerRegisterDTO
         {
             DeviceCode = deviceCode,
             Assessment = new AgentControllerAssesmentDTO()
@@ -52,12 +52,12 @@ public class DeviceCodeRegistrationService : IRegistrationService
 
         var result = await client.PostAsync<ObsoleteAgentControllerRegisterDTO>(
                    "api/v1/agent-controllers",
-                   serializedDeviceCode
+                   registerRequest
         );       // We transform the Device Code result into the new Agent Controller Id, so that _agentControllerHelper.StoreAgentControllerId can be common
 
         // The legacy response is reshaped into the newer DTO so both registration paths return the
         // same type to the caller.
-        var assesmentIdDto = new ApiResultWrapperDTO<AgentControllerRegisterDTO>()
+        return new ApiResultWrapperDTO<AgentControllerRegisterDTO>()
         {
             Result = new AgentControllerRegisterDTO()
             {
@@ -69,7 +69,5 @@ public class DeviceCodeRegistrationService : IRegistrationService
             },
             StatusCode = result.StatusCode
         };
-
-        return assesmentIdDto;
     }
 }

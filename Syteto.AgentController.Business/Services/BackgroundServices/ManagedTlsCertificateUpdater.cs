@@ -287,9 +287,6 @@ public class ManagedTlsCertificateUpdater : BackgroundService
 
     #region Logging
 
-    /// <summary>
-    /// Members of this enum are not referenced by the shown code.
-    /// </summary>
     public enum Outcome
     {
         Continue,

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using Syteto.AgentController.Business.Services.Clients.Interfaces;
 using Syteto.Common.DTO.Agent;
@@ -59,37 +61,31 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
 
             // Only the external id from the response is kept; the returned DTO carries no
             // assessment.
-            var assessmentExternalIdDTO = new AgentControllerRegisterDTO
+            return new ApiResultWrapperDTO<AgentControllerRegisterDTO>
             {
-                ExternalId = response.ExternalId,
+                Result = new AgentControllerRegisterDTO
+                {
+                    ExternalId = response.ExternalId,
+                },
+                StatusCode = HttpStatusCode.OK
             };
-
-            var result = new ApiResultWrapperDTO<AgentControllerRegisterDTO>
-            {
-                Result = assessmentExternalIdDTO,
-                StatusCode = System.Net.HttpStatusCode.OK
-            };
-
-            return result;
         }
         catch (Exception ex)
         {
             LOGErrorWhileRegisteringAgentController(_logger, ex);
 
-            var result = new ApiResultWrapperDTO<AgentControllerRegisterDTO>
+            return new ApiResultWrapperDTO<AgentControllerRegisterDTO>
             {
-                StatusCode = System.Net.HttpStatusCode.InternalServerError,
+                StatusCode = HttpStatusCode.InternalServerError,
                 Result = null
             };
-
-            return result;
         }
     }
 
     /// <summary>
     /// Unlike Register, failures here are not caught and propagate to the caller.
     /// </summary>
-    public async Task<System.Security.Cryptography.X509Certificates.X509Certificate2> GetCertificate(string id, string csr)
+    public async Task<X509Certificate2> GetCertificate(string id, string csr)
     {
         var request = new AgentControllerCSRRequest()
         {
@@ -103,15 +99,13 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
 
         // The response's PublicKey field is expected to hold a PEM certificate; CreateFromPem
         // throws if it does not.
-        var cert = System.Security.Cryptography.X509Certificates.X509Certificate2.CreateFromPem(certResponse.PublicKey);
-
-        return cert;
+        return X509Certificate2.CreateFromPem(certResponse.PublicKey);
     }
 
     /// <summary>
     /// The certificate for the CSR's hostname, with its chain, from the PEM the cloud returns.
     /// </summary>
-    public async Task<System.Security.Cryptography.X509Certificates.X509Certificate2Collection> GetAgentControllerTlsCertificate(string id, string csr)
+    public async Task<X509Certificate2Collection> GetAgentControllerTlsCertificate(string id, string csr)
     {
         var request = new AgentControllerTlsCertificateCsrRequest()
         {
@@ -121,7 +115,7 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
 
         var response = await _agentControllerEdgeClient.GetAgentControllerTlsCertificateAsync(request, await GetAuthenticationHeaders());
 
-        var chain = new System.Security.Cryptography.X509Certificates.X509Certificate2Collection();
+        var chain = new X509Certificate2Collection();
         chain.ImportFromPem(response.TlsCertificate);
         return chain;
     }
@@ -129,7 +123,7 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
     /// <summary>
     /// True when the cloud answers that it persisted the certificate.
     /// </summary>
-    public async Task<bool> PostTlsCertificate(string id, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
+    public async Task<bool> PostTlsCertificate(string id, X509Certificate2 certificate)
     {
         var request = new PostTlsCertificateRequest()
         {
@@ -148,11 +142,9 @@ public class EdgeCommanderClientWrapper : IEdgeCommanderClientWrapper
     private async Task<Metadata> GetAuthenticationHeaders()
     {
         var token = await _tokenService.GetAccessToken();
-        var headers = new Metadata
+        return new Metadata
         {
             { "Authorization", $"Bearer {token.Token}" }
         };
-
-        return headers;
     }
 }
