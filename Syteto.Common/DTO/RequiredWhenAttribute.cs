@@ -37,9 +37,7 @@ public class RequiredWhenAttribute : ValidationAttribute
             if (value == null || (value is string && string.IsNullOrEmpty(value.ToString())))
             {
                 var propertyToValidate = validationContext.ObjectType.GetProperty(validationContext.MemberName);
-                var failre = new ValidationResult($"{propertyToValidate.Name} is required when {PropertyName} value is {propertyValue}"
-                        );
-                return failre;
+                return new ValidationResult($"{propertyToValidate.Name} is required when {PropertyName} value is {propertyValue}");
             }
         }
         return ValidationResult.Success;

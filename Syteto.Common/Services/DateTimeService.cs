@@ -28,8 +28,7 @@ public class DateTimeService : IDateTimeService
         // returning null when no zone matches.
         if (!TimeZoneInfo.TryConvertIanaIdToWindowsId(timezoneId, out var timeZoneKey))
         {
-            var timeZoneInfo = TimeZoneInfo.GetSystemTimeZones().FirstOrDefault(x => x.Id == timezoneId);
-            return timeZoneInfo;
+            return TimeZoneInfo.GetSystemTimeZones().FirstOrDefault(x => x.Id == timezoneId);
         }
 
         return TimeZoneInfo.FindSystemTimeZoneById(timeZoneKey);

@@ -42,9 +42,9 @@ static class PgSuperToStringConverterHelpers
         StringWriter stringWriter = new(new StringBuilder(capacity: 256), CultureInfo.InvariantCulture);
         stringWriter.Write(value);
         var text = stringWriter.ToString();
-        var vals = encoding.GetBytes(text);
-        writeState = vals;
-        return vals.Length;
+        var bytes = encoding.GetBytes(text);
+        writeState = bytes;
+        return bytes.Length;
     }
     public static async ValueTask<object> Read(bool useAsync, PgReader reader, Encoding encoding, CancellationToken cancellationToken)
     {
@@ -69,14 +69,11 @@ static class PgSuperToStringConverterHelpers
             await writer.FlushAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: !useAsync);
         // GetSize stores the encoded bytes in writeState, so Write only copies them; any other
         // state type means GetSize did not run for this value and the write fails.
-        if (writer.Current.WriteState
- is not byte[] bs)
-            throw new InvalidCastException($"Invalid state {writer.Current.
-WriteState?.GetType().FullName}.");
+        if (writer.Current.WriteState is not byte[] bs)
+            throw new InvalidCastException($"Invalid state {writer.Current.WriteState?.GetType().FullName}.");
         var buffer = new ArraySegment<byte>(bs);
         if (useAsync)
-            await writer.WriteBytesAsync(buffer
-.AsMemory(), cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
+            await writer.WriteBytesAsync(buffer.AsMemory(), cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
         else
             writer.WriteBytes(buffer.AsSpan());
     }
@@ -99,12 +96,10 @@ internal sealed class RedshiftResolver : IPgTypeInfoResolver
     {
         // Add super mappings
 
-        mappings.AddType<string>("super", (options, mapping, _) => mapping.CreateInfo(options, new
-PgSuperToStringConverter<string>(Encoding.UTF8)), false);
+        mappings.AddType<string>("super", (options, mapping, _) => mapping.CreateInfo(options, new PgSuperToStringConverter<string>(Encoding.UTF8)), false);
 
 
-        mappings.AddType<object>("super", (options, mapping, _) => mapping.CreateInfo(options, new PgSuperToStringConverter
-<object>(Encoding.UTF8)), false);
+        mappings.AddType<object>("super", (options, mapping, _) => mapping.CreateInfo(options, new PgSuperToStringConverter<object>(Encoding.UTF8)), false);
 
         return mappings;
     }

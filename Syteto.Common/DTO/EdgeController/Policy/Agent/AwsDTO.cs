@@ -96,8 +96,7 @@ public class AwsEcsDTO
                 var decodedBytes = Convert.FromBase64String(Base64TaskMetadata);
                 var jsonString = System.Text.Encoding.UTF8.GetString(decodedBytes);
                 // JSON "null" deserialises to null, so this getter can still return null.
-                var taskMetadata = JsonSerializer.Deserialize<AwsEcsTaskMetadata>(jsonString);
-                return taskMetadata;
+                return JsonSerializer.Deserialize<AwsEcsTaskMetadata>(jsonString);
             }
             catch (Exception)
             {
